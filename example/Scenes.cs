@@ -110,8 +110,9 @@ public static class Scenes {
 			nodes[link[1]].GetComponent<Node>().connected_nodes.Add(nodes[link[0]]);
 		}
 		GameObject enemies = new GameObject("Enemies");
-		foreach (Vector3 place in new[] { new Vector3(30, 1, -5), new Vector3(34, 1, 5) }) {
-			GameObject enemy = Box("Enemy", enemies.transform, place, new Vector3(1, 1, 1), false);
+		Vector3[] guards = { new Vector3(30, 1, -5), new Vector3(34, 1, 5) };
+		for (int i = 0; i < guards.Length; i++) {
+			GameObject enemy = Box("Enemy" + i, enemies.transform, guards[i], new Vector3(1, 1, 1), false);
 			enemy.GetComponent<BoxCollider>().size = new Vector3(1, 2, 1);
 			enemy.AddComponent<Rigidbody>();
 			enemy.AddComponent<Renderer>().sharedMaterial = new Material("enemy");
