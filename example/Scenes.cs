@@ -5,13 +5,13 @@ using UnityEngine;
 public static class Scenes {
 
 	public static void Register () {
-		Host.scenes["MainMenu"] = delegate { Camera().AddComponent<GUI_Main_Menu>(); };
-		Host.scenes["About"] = delegate { Camera().AddComponent<GUI_About>(); };
+		Host.scenes["MainMenu"] = delegate { MainCamera().AddComponent<GUI_Main_Menu>(); };
+		Host.scenes["About"] = delegate { MainCamera().AddComponent<GUI_About>(); };
 		Host.scenes["Level01.03"] = Level;
 		Host.scenes["Level01.04"] = Level;
 	}
 
-	static GameObject Camera () {
+	static GameObject MainCamera () {
 		GameObject camera = new GameObject("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
@@ -53,7 +53,7 @@ public static class Scenes {
 		player.GetComponent<BoxCollider>().size = new Vector3(1, 2, 1);
 		player.AddComponent<Rigidbody>();
 		Player_Controller controller = player.AddComponent<Player_Controller>();
-		GameObject camera = Camera();
+		GameObject camera = MainCamera();
 		camera.transform.parent = player.transform;
 		camera.transform.localPosition = new Vector3(0, 0.8f, 0);
 		GUI_Game g = camera.AddComponent<GUI_Game>();
