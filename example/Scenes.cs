@@ -48,7 +48,8 @@ public static class Scenes {
 	static void Level () {
 		Box("Ground", null, new Vector3(0, -0.5f, 40), new Vector3(200, 1, 200), false);
 
-		GameObject player = Box("Player", null, new Vector3(0, 1, 0), new Vector3(0.5f, 1, 0.5f), false);
+		// A trigger, as on Unity's Ignore Raycast layer: the enemies' sight rays end at the player and do not hit it
+		GameObject player = Box("Player", null, new Vector3(0, 1, 0), new Vector3(0.5f, 1, 0.5f), true);
 		player.tag = "Player";
 		player.GetComponent<BoxCollider>().size = new Vector3(1, 2, 1);
 		player.AddComponent<Rigidbody>();

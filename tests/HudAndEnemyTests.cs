@@ -62,7 +62,7 @@ public class HudAndEnemyTests : Game {
 		Assert.NotEqual(new Vector3(30, 1, -5), Find("Enemy0").transform.position);
 		Player.position = new Vector3(25, 1, -3);
 		Type("run 120");
-		Assert.Contains("YOU LOST. TIME TO REPEAT!", Host.drawn[0]);
+		Assert.Matches("^Time: [0-9.]+YOU LOST. TIME TO REPEAT!$", Host.drawn[0]);
 		Assert.Equal(new Vector3(25, 1, -3), Player.position);
 		Type("run 100");
 		Assert.Equal(new Vector3(0, 1, 0), Player.position);
@@ -72,9 +72,11 @@ public class HudAndEnemyTests : Game {
 	[Fact]
 	public void TheGroupFollowsOneEnemysSightingAlongTheShortestRoute () {
 		Play("Level01.03");
+		Find("Enemy0").transform.position = new Vector3(24, 1, 6);
 		Find("Enemy1").GetComponent<Enemy_AI>().GoToSpecificTarget(Find("Node1"));
-		// Enemy0 sees the player and Enemy1 does not; the node nearest the player is Node0, at the pen's other corner
-		Player.position = new Vector3(22, 1, -8);
+		// Outside the pen, the player is seen through its opening by Enemy0 and hidden by the wall from Enemy1;
+		// the node nearest the player is Node0, at the pen's other corner from Enemy1
+		Player.position = new Vector3(16, 1, -5);
 		Type("run 80");
 		// From Node2 the shortest way to Node0 passes Node4, on the diagonal
 		Assert.InRange(Find("Enemy1").transform.rotation.eulerAngles.y, 215f, 235f);

@@ -37,7 +37,7 @@ public class Enemy_AI : MonoBehaviour {
 
 		bool hasRealTarget = true;
 
-		RaycastHit[] hitInfo = Physics.RaycastAll(transform.position, transform.position - target.transform.position, Vector3.Distance(transform.position, target.transform.position));
+		RaycastHit[] hitInfo = Physics.RaycastAll(transform.position, target.transform.position - transform.position, Vector3.Distance(transform.position, target.transform.position));
 		foreach (RaycastHit eachHit in hitInfo) {
 			if (eachHit.transform != transform && eachHit.transform.parent != transform &&  eachHit.transform.parent != transform.parent) {
 				hasRealTarget = false;

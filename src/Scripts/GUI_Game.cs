@@ -29,7 +29,7 @@ public class GUI_Game : MonoBehaviour {
 		if (!pause) {
 
 			if (lostLevel) {
-				endOfLevelString += "YOU LOST. TIME TO REPEAT!";
+				endOfLevelString = "YOU LOST. TIME TO REPEAT!";
 				timerOn = 0.2f;
 			}
 
