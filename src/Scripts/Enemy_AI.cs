@@ -69,9 +69,7 @@ public class Enemy_AI : MonoBehaviour {
 				Transform startNode = pathList[0];
 				{
 
-					Dictionary<Transform, float> distances = new Dictionary<Transform, float>();
 					for (int i = 0; i < pathList.Count; i++) {
-						distances.Add (pathList[i], -1.0f); //distance is not calculated
 						if (Vector3.Distance(pathList[i].transform.position, target.transform.position) < Vector3.Distance(startNode.transform.position, target.transform.position)) {
 							startNode = pathList[i];
 						}
@@ -97,9 +95,7 @@ public class Enemy_AI : MonoBehaviour {
 				Transform startNode = pathList[0];
 				{
 
-					Dictionary<Transform, float> distances = new Dictionary<Transform, float>();
 					for (int i = 0; i < pathList.Count; i++) {
-						distances.Add (pathList[i], -1.0f); //distance is not calculated
 						if (Vector3.Distance(pathList[i].transform.position, target.transform.position) < Vector3.Distance(startNode.transform.position, target.transform.position)) {
 							startNode = pathList[i];
 						}
